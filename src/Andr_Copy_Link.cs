@@ -1,0 +1,23 @@
+using UnityEngine;
+namespace Completed
+{
+    public class Andr_Copy_Link : MonoBehaviour
+    {
+
+        // Use this for initialization
+        void Start()
+        {
+
+        }
+
+        // Update is called once per frame
+        void Update()
+        {
+
+        }
+        public void Url()
+        {
+            Application.OpenURL("http://games.example/fallalypse.html");
+        }
+    }
+}

@@ -1,0 +1,30 @@
+using UnityEngine;
+
+namespace Completed
+{
+	public class Continue : MonoBehaviour
+	{
+
+		/// <summary>
+		/// Resumes from the main save slot, then loads the scene named by Change.
+		/// </summary>
+		public void Choose(string Change)
+		{
+
+			bool reset = true;
+			
+			// restarting makes the next OnLevelWasLoaded skip its day increment, so the saved day
+			// is kept.
+			GameManager.restarting = reset;
+			
+			if (reset == true) 
+			{
+				GameManager.level = PlayerPrefs.GetInt ("Days");
+			}
+			
+			Player.food  = PlayerPrefs.GetInt ("Food");
+			Player.wallDamage  = PlayerPrefs.GetInt ("Weapon");
+			Application.LoadLevel(Change);
+		}
+	}
+}
