@@ -1,0 +1,18 @@
+using System;
+
+// Starts the game at the Menu scene and reads the host's commands from standard input.
+public static class Program
+{
+	public static void Main ()
+	{
+		Host.Start ();
+		Console.Write (Host.View ());
+		string line;
+		while ((line = Console.ReadLine ()) != null && line.Trim () != "quit")
+		{
+			Console.WriteLine ("> " + line);
+			Host.Run (line);
+			Console.Write (Host.View ());
+		}
+	}
+}
