@@ -139,7 +139,7 @@ public static class Scenes
 		Make ("Anomaly_Exit", null, "Anomaly_Exit").transform.position = new Vector3 (5, 5, 0);
 
 		GameObject playerObj = Make ("Player", null, "Player", Blocking);
-		Box (playerObj, false);
+		Box (playerObj, false).size = new Vector2 (0.8f, 0.8f);
 		Add<Rigidbody2D> (playerObj);
 		Add<Animator> (playerObj);
 		Player player = Add<Player> (playerObj);
@@ -192,10 +192,10 @@ public static class Scenes
 		return go;
 	}
 
-	static GameObject Mover (string name, string tag)
+	static GameObject Mover (string name, string tag, float size = 1)
 	{
 		GameObject go = Tile (name, tag);
-		Box (go, true);
+		Box (go, true).size = new Vector2 (size, size);
 		Add<Rigidbody2D> (go);
 		Add<Animator> (go);
 		return go;
@@ -223,7 +223,7 @@ public static class Scenes
 
 	static GameObject BazukaShot (float direction, string tag)
 	{
-		GameObject go = Mover ("BazukaAmmo", tag);
+		GameObject go = Mover ("BazukaAmmo", tag, 0.5f);
 		Add<BazukaAmmo> (go).direction = direction;
 		return go;
 	}
@@ -275,7 +275,7 @@ public static class Scenes
 		e.wheel_x_m1 = Wheel ("Wheel_xm", -1, 0);
 		e.wheel_y_1 = Wheel ("Wheel_y", 0, 1);
 		e.wheel_y_m1 = Wheel ("Wheel_ym", 0, -1);
-		GameObject shot = Mover ("TurretAmmo", "Untagged");
+		GameObject shot = Mover ("TurretAmmo", "Untagged", 0.5f);
 		Turret_Ammo t = Add<Turret_Ammo> (shot);
 		t.direction = -1;
 		t.respawnPrefab = Item ("Bazuka");

@@ -50,6 +50,20 @@ public abstract class GameTest
 		Run ("click ContinueGame Choose Main", "wait 3");
 	}
 
+	// A copy of the first of the day's prefabs (BoardManager's and Player's) that carries the tag.
+	protected static GameObject Spawn (string tag, float x, float y)
+	{
+		object[] holders = { GameManager.instance.GetComponent<BoardManager> (), PlayerObject.GetComponent<Player> () };
+		foreach (object h in holders)
+			foreach (var f in h.GetType ().GetFields ())
+			{
+				GameObject[] prefabs = f.GetValue (h) as GameObject[] ?? new[] { f.GetValue (h) as GameObject };
+				foreach (GameObject p in prefabs)
+					if (p != null && p.tag == tag) return Place ((GameObject)Object.Instantiate (p, Vector3.zero, Quaternion.identity), x, y);
+			}
+		throw new System.ArgumentException ("no prefab tagged " + tag);
+	}
+
 	protected static Vector3 Cell (GameObject go)
 	{
 		Vector3 p = go.transform.position;
