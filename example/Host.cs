@@ -145,7 +145,7 @@ public static class Host
 		sb.AppendLine ("texts: " + string.Join (" | ", texts));
 		GameObject canvas = GameObject.Find ("Canvas");
 		if (canvas != null && scene == "Main")
-			sb.AppendLine ("shown: " + string.Join (" ", live.Where (go => go.transform.parent == canvas.transform && go.GetComponent<Text> () == null).Select (go => go.name)));
+			sb.AppendLine ("shown: " + string.Join (" ", live.Where (go => go.transform.parent == canvas.transform && go.GetComponent<Text> () == null || go.name.StartsWith ("Camera_")).Select (go => go.name)));
 		if (scene == "Main")
 		{
 			if (SoundManager.instance) sb.AppendLine ("sound: " + (SoundManager.instance.efxSource.clip ? SoundManager.instance.efxSource.clip.name : "-") + "  music: " + (SoundManager.instance.musicSource.isPlaying ? "playing" : "stopped"));

@@ -12,7 +12,9 @@ public static class Program
 		{
 			Console.WriteLine ("> " + line);
 			Host.Run (line);
-			Console.Write (Host.View ());
+			string view = Host.View ();
+			Console.Write (view);
+			if (view.Contains ("log: Quit")) break;
 		}
 	}
 }

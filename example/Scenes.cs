@@ -106,8 +106,6 @@ public static class Scenes
 		foreach (int s in new[] { 1, 4, 7, 10, 13, 16, 18, 19 })
 			Add<Sound> (Make ("Sound_" + s, canvas)).sound.name = "music_" + s;
 		Text foodText = Label ("FoodText", canvas), dpsText = Label ("DpsText", canvas);
-		Add<Swipe_Hor> (Make ("Swipe_Hor_Image", canvas)).gameObject.AddComponent<Rigidbody2D> ();
-		Add<Swipe_Vert> (Make ("Swipe_Vert_Image", canvas)).gameObject.AddComponent<Rigidbody2D> ();
 		Add<Weapon_Distance> (Make ("Weapon_Distance", canvas)).canvas = Make ("Distance_Canvas", canvas);
 		GameObject waterObj = Make ("Water");
 		Water water = Add<Water> (waterObj);
@@ -156,6 +154,9 @@ public static class Scenes
 		player.hide_4_Mob = Enemy ("hide_4_Mob", 2);
 		player.hide_Bomb = Make ("Bomb", null, "Bomb");
 		Engine.PrefabMode = false;
+		// The swipe hints come after the Player, so the Player has shown or hidden them before they start moving.
+		Add<Swipe_Hor> (Make ("Swipe_Hor_Image", canvas)).gameObject.AddComponent<Rigidbody2D> ();
+		Add<Swipe_Vert> (Make ("Swipe_Vert_Image", canvas)).gameObject.AddComponent<Rigidbody2D> ();
 	}
 
 	static void Panel (GameObject canvas, string name, params string[] texts)
@@ -247,8 +248,11 @@ public static class Scenes
 		w.corpse = Corpse ();
 		w.reward = Item (reward);
 		w.reward2 = Item (reward2);
-		Add<DropDestroy> (w.reward);
-		Add<DropDestroy> (w.reward2);
+		foreach (GameObject drop in new[] { w.reward, w.reward2 })
+		{
+			Add<Rigidbody2D> (drop);
+			Add<DropDestroy> (drop);
+		}
 		return w;
 	}
 
@@ -329,8 +333,12 @@ public static class Scenes
 		b.wall_5 = new[] { WallPiece ("wall_5", 4, "Mentos", "Rad") };
 		b.wall_6 = b.wall_6_18 = new[] { WallPiece ("wall_6", 5, "Flask", "16_18_Aid") };
 		GameObject fly = WallPiece ("wall_4_fly", 2, "Soda", "Drug");
+		// The flying wall feels the outer walls with a trigger box and hits portals with a solid one.
+		fly.GetComponent<BoxCollider2D> ().isTrigger = true;
+		Box (fly, false);
 		Add<Rigidbody2D> (fly);
 		Add<Destroy> (fly).speed = 1;
+		Add<PortalScript> (fly);
 		b.wall_4_fly = new[] { fly };
 		b.wheel_2 = Items ("Wheel_x_1", "Wheel_x_m1", "Wheel_y_1", "Wheel_y_m1");
 		b.wall_3_chair = Items ("Chair_x_1", "Chair_x_m1", "Chair_y_1", "Chair_y_m1");
@@ -361,9 +369,7 @@ public static class Scenes
 		b.enemy_1 = new[] { Enemy ("enemy_1", 3) };
 		b.enemy_2 = new[] { Enemy ("enemy_2", 4) };
 		b.enemy_3 = new[] { Enemy ("enemy_3", 5) };
-		GameObject enemy4 = Enemy ("enemy_4", 6);
-		Add<PortalScript> (enemy4);
-		b.enemy_4 = new[] { enemy4 };
+		b.enemy_4 = new[] { Enemy ("enemy_4", 6) };
 		b.enemy_5 = new[] { Enemy ("enemy_5", 7) };
 		b.enemy_6 = new[] { Enemy ("enemy_6", 8) };
 		b.rows_5 = 12;

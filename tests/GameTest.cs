@@ -35,6 +35,12 @@ public abstract class GameTest
 
 	protected static GameObject[] Tagged (string tag) { return GameObject.FindGameObjectsWithTag (tag); }
 
+	// The first component of the type in the scene, active or not.
+	protected static T Component<T> () where T : class
+	{
+		return Engine.Objects.Select (go => go.GetComponent<T> ()).First (c => c != null);
+	}
+
 	protected static GameObject PlayerObject { get { return GameObject.FindWithTag ("Player"); } }
 
 	protected static GameObject Place (GameObject go, float x, float y)
@@ -53,7 +59,7 @@ public abstract class GameTest
 	// A copy of the first of the day's prefabs (BoardManager's and Player's) that carries the tag.
 	protected static GameObject Spawn (string tag, float x, float y)
 	{
-		object[] holders = { GameManager.instance.GetComponent<BoardManager> (), PlayerObject.GetComponent<Player> () };
+		object[] holders = { GameManager.instance.GetComponent<BoardManager> (), PlayerObject.GetComponent<Player> (), Component<Enemy> () };
 		foreach (object h in holders)
 			foreach (var f in h.GetType ().GetFields ())
 			{
