@@ -144,8 +144,7 @@ public static class Host
 		}
 		sb.AppendLine ("texts: " + string.Join (" | ", texts));
 		GameObject canvas = GameObject.Find ("Canvas");
-		if (canvas != null && scene == "Main")
-			sb.AppendLine ("shown: " + string.Join (" ", live.Where (go => go.transform.parent == canvas.transform && go.GetComponent<Text> () == null || go.name.StartsWith ("Camera_")).Select (go => go.name)));
+		sb.AppendLine ("shown: " + string.Join (" ", live.Where (go => go.GetComponent<Text> () == null && (scene == "Main" ? go.transform.parent == canvas.transform || go.name.StartsWith ("Camera_") : go.transform.parent == null && go.tag == "Untagged")).Select (go => go.name)));
 		if (scene == "Main")
 		{
 			if (SoundManager.instance) sb.AppendLine ("sound: " + (SoundManager.instance.efxSource.clip ? SoundManager.instance.efxSource.clip.name : "-") + "  music: " + (SoundManager.instance.musicSource.isPlaying ? "playing" : "stopped"));
@@ -154,7 +153,7 @@ public static class Host
 		}
 		if (scene == "Online")
 			foreach (PlayerBihevior pb in live.Select (go => go.GetComponent<PlayerBihevior> ()).Where (pb => pb != null))
-				sb.AppendLine ("player " + pb.name + At (pb.transform) + " food " + pb.food + " dps " + pb.dps + (pb.hod ? " (turn)" : ""));
+				sb.AppendLine ("player " + pb.name + At (pb.transform) + " food " + pb.food + " dps " + pb.dps + (pb.hod && pb.photonView.isMine ? " (your turn)" : ""));
 		foreach (string m in Engine.Messages) sb.AppendLine ("log: " + m);
 		Engine.Messages.Clear ();
 		return sb.ToString ();

@@ -14,7 +14,7 @@ public static class Scenes
 	public static void Register ()
 	{
 		Engine.PrefabMode = true;
-		GameObject gameManager = GameManagerPrefab (), soundManager = SoundManagerPrefab ();
+		GameObject gameManager = GameManagerPrefab (), soundManager = SoundManagerObject ();
 		Engine.PrefabMode = false;
 		Engine.AddScene ("Menu", Menu);
 		Engine.AddScene ("Main", () => Day (gameManager, soundManager));
@@ -165,7 +165,7 @@ public static class Scenes
 		foreach (string t in texts) Label (t, panel);
 	}
 
-	static GameObject SoundManagerPrefab ()
+	static GameObject SoundManagerObject ()
 	{
 		GameObject go = Make ("SoundManager");
 		SoundManager sm = Add<SoundManager> (go);
@@ -407,6 +407,7 @@ public static class Scenes
 	static void Online ()
 	{
 		Label ("Text", Make ("Canvas", Make ("Menu")));
+		SoundManagerObject ();
 		Add<OnlineLoader> (Make ("Spawn"));
 		for (int x = -2; x <= 8; x++)
 			foreach (int y in new[] { -3, 3 })
