@@ -315,7 +315,9 @@ public static class Scenes
 		b.floor_1 = b.floor_2 = b.floor_4 = b.floor_5 = b.floor_6 = new[] { Tile ("floor", "Floor") };
 		b.outerWall_1_Horizontal = b.outerWall_1_Vertical = b.outerWall_1_3_Horizontal = b.outerWall_2 = b.outerWall_3 = b.outerWall_4 = b.outerWall_4_2 = b.outerWall_6 = new[] { Outer ("outerWall") };
 		b.outer_2_1_Ver = b.outer_2_2_Ver = b.outer_2_3_Ver = Outer ("outer_2_Ver");
+		// The bottom piece stands at the board's corner cell; its wall lies along the row below.
 		b.outer_2_1_Hor = b.outer_2_2_Hor = b.outer_2_3_Hor = Outer ("outer_2_Hor");
+		b.outer_2_1_Hor.GetComponent<BoxCollider2D> ().offset = new Vector2 (0, -1);
 		b.outer_2_1_HorUP = b.outer_2_2_HorUP = b.outer_2_3_HorUP = Outer ("outer_2_HorUP");
 		b.outerWall_3_1 = b.outerWall_3_2 = b.outerWall_3_3 = b.outerWall_3_4 = b.outerWall_3_5 = b.outerWall_3_6 = Outer ("outerWall_3_piece");
 		b.outerWall_5_1 = b.outerWall_5_1_2 = b.outerWall_5_1_3 = Outer ("outerWall_5_piece");

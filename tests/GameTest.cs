@@ -65,7 +65,7 @@ public abstract class GameTest
 			{
 				GameObject[] prefabs = f.GetValue (h) as GameObject[] ?? new[] { f.GetValue (h) as GameObject };
 				foreach (GameObject p in prefabs)
-					if (p != null && p.tag == tag) return Place ((GameObject)Object.Instantiate (p, Vector3.zero, Quaternion.identity), x, y);
+					if (p != null && p.tag == tag) return Place ((GameObject)Object.Instantiate (p, new Vector3 (), Quaternion.identity), x, y);
 			}
 		throw new System.ArgumentException ("no prefab tagged " + tag);
 	}

@@ -17,7 +17,7 @@ namespace Photon
 	}
 }
 
-public enum PhotonTargets { All, Others, MasterClient }
+public enum PhotonTargets { All, Others }
 
 [AttributeUsage (AttributeTargets.Method)]
 public class PunRPC : Attribute { }
@@ -33,7 +33,6 @@ public class RoomInfo
 {
 	public string name { get; internal set; }
 	public byte maxPlayers { get; internal set; }
-	public int playerCount { get { return ((Room)this).players.Count; } }
 }
 
 public class Room : RoomInfo
@@ -62,8 +61,8 @@ public class PhotonView : Component
 
 	public void RPC (string methodName, PhotonTargets target, params object[] parameters)
 	{
-		if (target == PhotonTargets.All || (target == PhotonTargets.MasterClient && PhotonNetwork.isMasterClient)) Run (methodName, parameters);
-		if (target != PhotonTargets.MasterClient || !PhotonNetwork.isMasterClient) PhotonNetwork.Sent (this, methodName, target.ToString (), parameters);
+		if (target == PhotonTargets.All) Run (methodName, parameters);
+		PhotonNetwork.Sent (this, methodName, target.ToString (), parameters);
 	}
 
 	public void RPC (string methodName, PhotonPlayer targetPlayer, params object[] parameters)

@@ -23,7 +23,6 @@ namespace UnityEngine
 		public static bool operator != (Object a, Object b) { return !(a == b); }
 		public override bool Equals (object o) { return ReferenceEquals (this, o); }
 		public override int GetHashCode () { return base.GetHashCode (); }
-		public override string ToString () { return name; }
 
 		public static T Instantiate<T> (T original) where T : Object
 		{
@@ -84,8 +83,6 @@ namespace UnityEngine
 			Engine.Attach (this, c);
 			return c;
 		}
-
-		public bool CompareTag (string t) { return tag == t; }
 
 		public void SendMessage (string methodName, object value = null)
 		{

@@ -28,17 +28,14 @@ namespace UnityEngine
 
 	public class Collision2D
 	{
-		public Collider2D collider { get; internal set; }
+		internal Collider2D collider;
 		public GameObject gameObject { get { return collider.gameObject; } }
-		public Transform transform { get { return collider.transform; } }
 	}
 
 	public struct RaycastHit2D
 	{
-		public Collider2D collider;
+		internal Collider2D collider;
 		public Transform transform { get { return collider ? collider.transform : null; } }
-		public Vector2 point;
-		public float distance;
 	}
 
 	public struct LayerMask
@@ -142,7 +139,7 @@ namespace UnityEngine
 				if (t.HasValue && t.Value < bestT)
 				{
 					bestT = t.Value;
-					best = new RaycastHit2D { collider = b, point = start + (end - start) * t.Value, distance = Vector2.Distance (start, end) * t.Value };
+					best = new RaycastHit2D { collider = b };
 				}
 			}
 			return best;

@@ -22,9 +22,9 @@ namespace UnityEngine
 		public static float deltaTime { get; internal set; }
 	}
 
-	public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
+	public enum TouchPhase { Began, Ended }
 
-	public enum KeyCode { None, LeftAlt }
+	public enum KeyCode { LeftAlt }
 
 	public struct Touch
 	{
