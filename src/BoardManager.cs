@@ -598,16 +598,17 @@ namespace Completed
 				LayoutObjectAtRandom(enemy_1, enemyCount_1.minimum, enemyCount_1.maximum);   
 
 
-				// A coin flip picks the exit's placement. One option puts it on the top wall row
-				// at a random x from 1 to columns_1-1. The other puts it on the right wall column
-				// at a random y from 1 to rows_1-1. Exit placement does not use the position pool.
+				// A coin flip picks the exit's placement. One option puts it on the top row inside
+				// the walls at a random x from 1 to columns_1-1. The other puts it on the rightmost
+				// column inside the walls at a random y from 1 to rows_1-1. Exit placement does not
+				// use the position pool.
 				if (Random.Range(0, 2) == 0) 
 				{
-					Instantiate (exit_1, new Vector3 (Random.Range (1, columns_1), rows_1, 0), Quaternion.identity); 
+					Instantiate (exit_1, new Vector3 (Random.Range (1, columns_1), rows_1 - 1, 0), Quaternion.identity); 
 				}
 				else 
 				{
-					Instantiate (exit_1_1, new Vector3 (columns_1, Random.Range (1, rows_1), 0), Quaternion.identity);  
+					Instantiate (exit_1_1, new Vector3 (columns_1 - 1, Random.Range (1, rows_1), 0), Quaternion.identity);  
 				}
 
 				// The fog covers the same -2..size+1 area as the tiles and is created after all
@@ -633,7 +634,7 @@ namespace Completed
 				LayoutObjectAtRandom(weapon_1, weaponCount_1.minimum, weaponCount_1.maximum); 
 				LayoutObjectAtRandom(enemy_1, enemyCount_1.minimum, enemyCount_1.maximum); 
 
-				Instantiate (exit_1_3, new Vector3 (Random.Range (1, columns_1), rows_1, 0), Quaternion.identity); 
+				Instantiate (exit_1_3, new Vector3 (Random.Range (1, columns_1), rows_1 - 1, 0), Quaternion.identity); 
 
 
 

@@ -55,6 +55,9 @@ public class DayTests : GameTest
 			if (day == 19) { Assert.Empty (shown); Assert.Empty (Tagged ("Floor")); Assert.NotNull (Find ("Story_7_Image")); continue; }
 			Assert.Equal (Panels[(day - 1) / 3], Assert.Single (shown));
 			int size = day >= 13 && day <= 15 || day == 18 ? 12 : 8, width = day == 18 ? 10 : 8;
+			Vector3 exit = Cell (Assert.Single (Tagged ("Exit")));
+			Assert.InRange (exit.x, 0, width - 1);
+			Assert.InRange (exit.y, 0, size - 1);
 			HashSet<Vector3> cells = new HashSet<Vector3> ();
 			foreach (GameObject go in Engine.Objects.Where (g => g.activeInHierarchy && g.transform.parent == null))
 			{
