@@ -11,7 +11,8 @@ public static class Program
 		while ((line = Console.ReadLine ()) != null && line.Trim () != "quit")
 		{
 			Console.WriteLine ("> " + line);
-			Host.Run (line);
+			try { Host.Run (line); }
+			catch (Exception e) { Console.WriteLine ("error: " + e.Message); }
 			string view = Host.View ();
 			Console.Write (view);
 			if (view.Contains ("log: Quit")) break;

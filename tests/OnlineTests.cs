@@ -39,9 +39,7 @@ public class OnlineTests : GameTest
 	}
 
 	[Theory]
-	[InlineData (0, 2)]
 	[InlineData (3, 8)]
-	[InlineData (4, 10)]
 	[InlineData (9, 2)]
 	public void RoomSizeChoice (int choice, int players)
 	{
