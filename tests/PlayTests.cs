@@ -166,5 +166,6 @@ public class PlayTests : GameTest
 		Assert.Equal (secondSlotDays == 0 ? 0 : 99, PlayerPrefs.GetInt ("Food_2"));
 		Assert.Single (Engine.Objects, go => go.GetComponent<GameManager> () != null);
 		Assert.Single (Engine.Objects, go => go.GetComponent<Loader> () != null);
+		Assert.Equal (day == 17 ? 1 : 0, Engine.Objects.Count (go => go.name == "Board"));
 	}
 }
