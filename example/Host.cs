@@ -28,14 +28,9 @@ public static class Host
 
 	public static void Wait (float seconds) { Frames ((int)Math.Ceiling (seconds / Dt)); }
 
-	static bool Until (Func<bool> done, float seconds)
+	static void Until (Func<bool> done, float seconds)
 	{
-		for (float t = 0; t < seconds; t += Dt)
-		{
-			if (done ()) return true;
-			Engine.Frame (Dt);
-		}
-		return done ();
+		for (float t = 0; t < seconds && !done (); t += Dt) Engine.Frame (Dt);
 	}
 
 	static bool PlayersTurn { get { return GameManager.instance && GameManager.instance.playersTurn; } }

@@ -297,7 +297,6 @@ public static class Scenes
 	}
 
 	static GameObject[] Items (params string[] tags) { return Array.ConvertAll (tags, Item); }
-	static GameObject[] Many (Func<string, GameObject> make, params string[] names) { return Array.ConvertAll (names, n => make (n)); }
 
 	static GameObject GameManagerPrefab ()
 	{
