@@ -2,15 +2,18 @@ using UnityEngine;
 
 namespace Completed
 {	
+	/// <summary>
+	/// The start of the day's scene: makes the GameManager (with its BoardManager) and the
+	/// SoundManager the first time; after that both are kept from the earlier load.
+	/// </summary>
 	public class Loader : MonoBehaviour 
 	{
-		public GameObject gameManager;			//GameManager prefab to instantiate.
-		public GameObject soundManager;			//SoundManager prefab to instantiate.
+		public GameObject gameManager;
+		public GameObject soundManager;
 		
 		
 		void Awake ()
 		{
-			//GameManager and SoundManager keep themselves across scene loads, so they are made only once.
 			if (GameManager.instance == null)
 				Instantiate (gameManager);
 			

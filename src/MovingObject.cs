@@ -3,18 +3,19 @@ using System.Collections;
 
 namespace Completed
 {
-	//The abstract keyword enables you to create classes and class members that are incomplete and must be implemented in a derived class.
+	/// <summary>
+	/// Base of Player and Enemy: one step of one cell at a time, checked against the blocking layer.
+	/// </summary>
 	public abstract class MovingObject : MonoBehaviour
 	{
-		public float moveTime = 0.1f;			//Time it will take object to move, in seconds.
-		public LayerMask blockingLayer;			//Layer on which collision will be checked.
+		public float moveTime = 0.1f;			// Seconds a step takes.
+		public LayerMask blockingLayer;			// Walls, outer walls and units.
 		
-		private BoxCollider2D boxCollider;		//The BoxCollider2D component attached to this object.
-		private Rigidbody2D rb2D;				//The Rigidbody2D component attached to this object.
-		private float inverseMoveTime;			//Used to make movement more efficient.
+		private BoxCollider2D boxCollider;
+		private Rigidbody2D rb2D;
+		private float inverseMoveTime;
 		
 		
-		//Protected, virtual functions can be overridden by inheriting classes.
 		protected virtual void Start ()
 		{
 			boxCollider = GetComponent <BoxCollider2D> ();
@@ -23,19 +24,19 @@ namespace Completed
 		}
 		
 		
-		//Move returns true if it is able to move and false if not.
-		//Move takes parameters for x direction, y direction and a RaycastHit2D to check collision.
+		/// <summary>
+		/// Steps one cell when the line to it is clear; hit holds what stands in the way.
+		/// </summary>
 		protected bool Move (int xDir, int yDir, out RaycastHit2D hit)
 		{
 			Vector2 start = transform.position;
 			Vector2 end = start + new Vector2 (xDir, yDir);
 			
-			//Disable the boxCollider so that linecast doesn't hit this object's own collider.
+			// The unit's own box is switched off, or the line would start inside it.
 			boxCollider.enabled = false;
 			hit = Physics2D.Linecast (start, end, blockingLayer);
 			boxCollider.enabled = true;
 			
-			//If nothing was hit, start the smooth move into the free cell.
 			if (hit.transform == null)
 			{
 				StartCoroutine (SmoothMovement (end));
@@ -46,22 +47,30 @@ namespace Completed
 		}
 		
 		
-		//Co-routine for moving units from one space to next, takes a parameter end to specify where to move to.
+		/// <summary>
+		/// Slides to end over moveTime. When something else moves the unit on the way, such as an
+		/// anomaly's teleport, the step ends where it was put.
+		/// </summary>
 		protected IEnumerator SmoothMovement (Vector3 end)
 		{
 			float sqrRemainingDistance = (transform.position - end).sqrMagnitude;
 			
 			while (sqrRemainingDistance > float.Epsilon)
 			{
+				Vector3 from = transform.position;
 				Vector3 newPosition = Vector3.MoveTowards (rb2D.position, end, inverseMoveTime * Time.deltaTime);
 				rb2D.MovePosition (newPosition);
 				yield return null;
+				if ((transform.position - from).sqrMagnitude > float.Epsilon && (transform.position - newPosition).sqrMagnitude > float.Epsilon)
+					yield break;
 				sqrRemainingDistance = (transform.position - end).sqrMagnitude;
 			}
 		}
 		
 		
-		//AttemptMove takes a generic parameter T to specify the type of component we expect our unit to interact with if blocked.
+		/// <summary>
+		/// Tries a step; when a T blocks it, OnCantMove gets that T.
+		/// </summary>
 		protected virtual void AttemptMove <T> (int xDir, int yDir)
 			where T : Component
 		{
@@ -73,13 +82,12 @@ namespace Completed
 			
 			T hitComponent = hit.transform.GetComponent <T> ();
 			
-			//If canMove is false and hitComponent is not equal to null, the object is blocked by something it can interact with.
 			if (!canMove && hitComponent != null)
 				OnCantMove (hitComponent);
 		}
 		
 		
-		//OnCantMove is overridden by functions in the inheriting classes.
+		// Player hits a wall, Enemy hits the player.
 		protected abstract void OnCantMove <T> (T component)
 			where T : Component;
 	}

@@ -2,29 +2,30 @@ using UnityEngine;
 
 namespace Completed
 {
+	/// <summary>
+	/// The one sound player of the game: effects on efxSource, the day's music on musicSource.
+	/// </summary>
 	public class SoundManager : MonoBehaviour 
 	{
-		public AudioSource efxSource;					//Drag a reference to the audio source which will play the sound effects.
-		public AudioSource musicSource;					//Drag a reference to the audio source which will play the music.
-		public static SoundManager instance = null;		//Allows other scripts to call functions from SoundManager.
-		public float lowPitchRange = .95f;				//The lowest a sound effect will be randomly pitched.
-		public float highPitchRange = 1.05f;			//The highest a sound effect will be randomly pitched.
+		public AudioSource efxSource;
+		public AudioSource musicSource;
+		public static SoundManager instance = null;
+		public float lowPitchRange = .95f;
+		public float highPitchRange = 1.05f;
 		
 		
 		void Awake ()
 		{
-			//Only one SoundManager may exist; a second one destroys itself.
+			// A second copy removes itself; the first one stays through every scene load.
 			if (instance == null)
 				instance = this;
 			else if (instance != this)
 				Destroy (gameObject);
 			
-			//Keep the music playing across scene loads.
 			DontDestroyOnLoad (gameObject);
 		}
 		
 		
-		//Used to play single sound clips.
 		public void PlaySingle (AudioClip clip)
 		{
 			efxSource.clip = clip;
@@ -32,7 +33,9 @@ namespace Completed
 		}
 		
 		
-		//RandomizeSfx chooses randomly between various audio clips and slightly changes their pitch.
+		/// <summary>
+		/// Plays one of the clips, picked at random, a little higher or lower each time.
+		/// </summary>
 		public void RandomizeSfx (params AudioClip[] clips)
 		{
 			int randomIndex = Random.Range (0, clips.Length);
