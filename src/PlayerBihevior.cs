@@ -42,7 +42,7 @@ public class PlayerBihevior : Photon.MonoBehaviour
             Vector3 Closesr_Vector = new Vector3(999,999,999);
             foreach (GameObject item in enemyes)
             {
-                if (Vector3.Distance(transform.position, item.transform.position) < Vector3.Distance(Closesr_Vector, item.transform.position))
+                if (Vector3.Distance(transform.position, item.transform.position) < Vector3.Distance(transform.position, Closesr_Vector))
                 {
                     Closest = item;
                     Closesr_Vector = item.transform.position;
