@@ -64,19 +64,27 @@ public static class Scenes
 		return go;
 	}
 
+	// A button named after its script, whose click calls that script.
+	static T Button<T> (string name, Action<T> click) where T : Component, new()
+	{
+		T script = null;
+		script = Add<T> (Button (name, null, () => click (script)));
+		return script;
+	}
+
 	// ---------------------------------------------------------------- Menu
 	static void Menu ()
 	{
 		Add<Day_1> (Make ("Day_1"));
-		Add<ContinueGame> (Make ("ContinueGame"));
+		Button<ContinueGame> ("ContinueGame", c => c.Choose ("Main"));
 		GameObject bestObj = Make ("Best");
 		Best best = Add<Best> (bestObj);
 		best.d_t = Label ("Best_Days", bestObj);
 		best.f_t = Label ("Best_Food", bestObj);
 		best.w_t = Label ("Best_Weapon", bestObj);
-		Add<Exit> (Make ("Exit"));
-		Add<Android_Link> (Make ("Android_Link"));
-		Add<Andr_Copy_Link> (Make ("Andr_Copy_Link"));
+		Button<Exit> ("Exit", e => e.ExitGame ());
+		Button<Android_Link> ("Android_Link", l => l.Url ());
+		Button<Andr_Copy_Link> ("Andr_Copy_Link", l => l.Url ());
 	}
 
 	// ---------------------------------------------------------------- Main
@@ -133,8 +141,8 @@ public static class Scenes
 		Panel (canvas, "Info_13_15_Image", "Psy_Text", "Mentos_Text", "Rad_Text", "Rifle_Text", "Bazuka_Text", "Bazuka_Text+", "Time_dps", "x_Gun_dps", "x_Shotgun_dps", "Hex_numb");
 		Panel (canvas, "Info_16_18_Image", "Eg_Text", "16_18_Aid_Text", "Flask_Text", "Bazuka_Text", "Gatling_Text", "Gatling_Text+", "Anomal_dps", "Anomal_hp", "Max_A_Text", "Max_H_Text");
 		Add<Static> (Make ("Static"));
-		Make ("Anomaly_Exit", null, "Anomaly_Exit").transform.position = new Vector3 (2, 2, 0);
-		Make ("Anomaly_Exit", null, "Anomaly_Exit").transform.position = new Vector3 (5, 5, 0);
+		Box (Make ("Anomaly_Exit", null, "Anomaly_Exit"), true).transform.position = new Vector3 (2, 2, 0);
+		Box (Make ("Anomaly_Exit", null, "Anomaly_Exit"), true).transform.position = new Vector3 (5, 5, 0);
 
 		GameObject playerObj = Make ("Player", null, "Player", Blocking);
 		Box (playerObj, false).size = new Vector2 (0.8f, 0.8f);
@@ -364,7 +372,9 @@ public static class Scenes
 		GameObject robo = Tile ("weapon_5_Robo", "Robo");
 		Box (Make ("Gun_Bot", robo, "Gun_Bot"), true);
 		b.weapon_5_Robo = new[] { robo };
-		b.food_6 = b.food_6_18 = Items ("16_18_Aid", "Flask");
+		b.food_6 = Items ("16_18_Aid", "Flask");
+		// Day 18's turrets fire when a BazukaLeft touches them: the item an enemy steps on, or the player's left shot.
+		b.food_6_18 = Items ("16_18_Aid", "Flask", "BazukaLeft");
 		b.weapon_6 = Items ("Eg", "Bazuka", "Gatling", "Plasma", "Destroy");
 
 		b.enemy_1 = new[] { Enemy ("enemy_1", 3) };
@@ -389,7 +399,7 @@ public static class Scenes
 		menu.RoomName = Add<InputField> (Make ("RoomName", menuPanel));
 		menu.Infotext = Label ("Infotext", null);
 		menu.room_list = Make ("room_list", menuPanel);
-		GameObject start = Make ("Start");
+		GameObject start = Button ("Start", null, () => menu.StartGame ("Online"));
 		menu.Menu = new[] { menuPanel };
 		menu.Room = new[] { roomPanel, start };
 		roomPanel.SetActive (false);

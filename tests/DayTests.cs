@@ -12,7 +12,7 @@ public class DayTests : GameTest
 	[Fact]
 	public void ContinueFromMenuStartsTheSavedDay ()
 	{
-		Run ("click ContinueGame Choose Main");
+		Run ("click ContinueGame");
 		Assert.Contains ("scene: Main  day: 1  food: 100", Host.View ());
 		Assert.Equal ("1", TextOf ("LevelText"));
 		Assert.Equal ("9", TextOf ("Jeen_Text"));

@@ -53,7 +53,7 @@ public abstract class GameTest
 	protected static void OpenDay (int day)
 	{
 		PlayerPrefs.SetInt ("Days", day);
-		Run ("click ContinueGame Choose Main", "wait 3");
+		Run ("click ContinueGame", "wait 3");
 	}
 
 	// A copy of the first of the day's prefabs (BoardManager's and Player's) that carries the tag.

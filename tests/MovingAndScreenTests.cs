@@ -76,6 +76,10 @@ public class MovingAndScreenTests : GameTest
 		Run ("wait 0.5");
 		Assert.False (anomaly);
 		Assert.NotEmpty (Tagged ("Anomaly"));
+		GameObject atExit = Spawn ("Anomaly", 60, 60);
+		Place (Tagged ("Anomaly_Exit")[0], 60, 60);
+		Run ("wait 0.1");
+		Assert.False (atExit);
 
 		GameObject portal = Tagged ("Portal").Single ();
 		Place (portal.transform.parent.gameObject, 41 - 3, 40 - 7);
@@ -96,7 +100,7 @@ public class MovingAndScreenTests : GameTest
 	public void ScreenHelpers ()
 	{
 		PlayerPrefs.SetInt ("Control", 1);
-		Run ("click Exit ExitGame", "click Android_Link Url", "click Andr_Copy_Link Url");
+		Run ("click Exit", "click Android_Link", "click Andr_Copy_Link");
 		Assert.Equal (new[] { "Quit", "OpenURL http://games.example/fall_android.html", "OpenURL http://games.example/fallalypse.html" }, Engine.Messages);
 		OpenDay (13);
 		Run ("click Settings");

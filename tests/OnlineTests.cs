@@ -50,11 +50,11 @@ public class OnlineTests : GameTest
 	[Fact]
 	public void GameStartsWithTwoPlayersOnlyAndAFullRoomRefuses ()
 	{
-		Run ("load Lobby", "type RoomName Mine", "click Lobby CreateRoom", "click Lobby StartGame Online");
+		Run ("load Lobby", "type RoomName Mine", "click Lobby CreateRoom", "click Start");
 		Assert.NotNull (Find ("Lobby"));
 		Run ("join Bob", "join Carl");
 		Assert.Equal (2, PhotonNetwork.playerList.Length);
-		Run ("click Lobby StartGame Online");
+		Run ("click Start");
 		Assert.False (PhotonNetwork.room.visible);
 		Assert.NotNull (Find ("Spawn"));
 	}
@@ -65,7 +65,7 @@ public class OnlineTests : GameTest
 	[Fact]
 	public void MatchPlaysTurnsMovesHitsAndTimers ()
 	{
-		Run ("load Lobby", "type RoomName Mine", "click Lobby OnCountChanged 1", "click Lobby CreateRoom", "join Bob", "click Lobby StartGame Online");
+		Run ("load Lobby", "type RoomName Mine", "click Lobby OnCountChanged 1", "click Lobby CreateRoom", "join Bob", "click Start");
 		Assert.Equal ("Enemy", Find ("Bob").tag);
 		Assert.Equal ("10", TextOf ("Text"));
 		Run ("click You Right");
@@ -88,6 +88,18 @@ public class OnlineTests : GameTest
 		Run ("click You Down");
 		Assert.Equal (90, Bob.food);
 		Assert.Null (Find ("Shotgun"));
+	}
+
+	[Fact]
+	public void TheShotgunHitsTheNearestOtherPlayerWhenItComesSecond ()
+	{
+		Run ("load Lobby", "type RoomName Mine", "click Lobby OnCountChanged 1", "click Lobby CreateRoom", "join Bob", "join Carl", "click Start");
+		Place (Find ("Bob"), 4, -1);
+		Place (Find ("Carl"), 3, -1);
+		Place (Find ("Shotgun"), 0, -1);
+		Run ("click You Down");
+		Assert.Equal (95, Find ("Carl").GetComponent<PlayerBihevior> ().food);
+		Assert.Equal (100, Bob.food);
 	}
 
 	[Fact]

@@ -45,6 +45,13 @@ public class PlayTests : GameTest
 		Spawn ("Anomaly", 30, 30);
 		Run ("wait 0.1");
 		Assert.Equal (new Vector3 (30, 30, 0), Cell (player));
+
+		// A step into an anomaly ends on the exit it teleports to.
+		Place (player, 40, 40);
+		Run ("wait 1");
+		Spawn ("Anomaly", 41, 40);
+		Run ("d");
+		Assert.Contains (Cell (player), Tagged ("Anomaly_Exit").Select (Cell));
 	}
 
 	[Fact]
@@ -104,14 +111,15 @@ public class PlayTests : GameTest
 	}
 
 	[Fact]
-	public void DayEighteenTurretAnswersALeftShot ()
+	public void DayEighteenTurretAnswersALeftShotAndItsShotRespawnsABazuka ()
 	{
 		OpenDay (18);
 		Place (PlayerObject, 20, 20);
-		Spawn ("Enemy", 25, 25);
-		Spawn ("BazukaLeft", 25, 25);
-		Run ("wait 0.1");
-		Assert.Contains (Engine.Objects, go => go.GetComponent<Turret_Ammo> () != null);
+		Place (Object.Instantiate (GameManager.instance.GetComponent<BoardManager> ().food_6_18.Single (f => f.tag == "BazukaLeft")), 19, 20);
+		Place (Tagged ("Enemy")[0], 16, 20);
+		Spawn ("Wall", 12, 20);
+		Run ("a", "wait 1");
+		Assert.Contains (Tagged ("Bazuka"), b => Vector3.Distance (b.transform.position, new Vector3 (13, 20, 0)) < 1);
 	}
 
 	[Fact]

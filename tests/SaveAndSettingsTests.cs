@@ -14,7 +14,7 @@ public class SaveAndSettingsTests : GameTest
 		PlayerPrefs.SetInt ("Weapon", 6);
 		Restart ();
 		Assert.Equal (5, GameManager.level);
-		Run ("click ContinueGame Choose Main");
+		Run ("click ContinueGame");
 		Assert.Equal ("5", TextOf ("LevelText"));
 		Run ("click ContinuegameButton_1 Choose Main");
 		Assert.Equal ("40", TextOf ("FoodText"));
