@@ -111,15 +111,14 @@ public class PlayTests : GameTest
 	}
 
 	[Fact]
-	public void DayEighteenTurretAnswersALeftShotAndItsShotRespawnsABazuka ()
+	public void DayEighteenTurretSteppingOnABazukaLeftShootsThePlayer ()
 	{
 		OpenDay (18);
 		Place (PlayerObject, 20, 20);
-		Place (Object.Instantiate (GameManager.instance.GetComponent<BoardManager> ().food_6_18.Single (f => f.tag == "BazukaLeft")), 19, 20);
-		Place (Tagged ("Enemy")[0], 16, 20);
-		Spawn ("Wall", 12, 20);
+		Place (Object.Instantiate (GameManager.instance.GetComponent<BoardManager> ().food_6_18.Single (f => f.tag == "BazukaLeft")), 22, 20);
+		Place (Tagged ("Enemy")[0], 23, 20);
 		Run ("a", "wait 1");
-		Assert.Contains (Tagged ("Bazuka"), b => Vector3.Distance (b.transform.position, new Vector3 (13, 20, 0)) < 1);
+		Assert.Equal (100 - 1 - Static.turret_foodLoss, Player.food);
 	}
 
 	[Fact]
