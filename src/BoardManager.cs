@@ -435,22 +435,22 @@ namespace Completed
 				}
 			}
 
-			// Levels 11 and 12 have already been built by the block above, so this block creates a
-			// second Board object and a second full set of tiles over the same cells. The x tests
-			// use columns_2, while the loop bounds use columns_4.
+			// Levels 11 and 12 keep the board laid by the block above and add two more rings of
+			// outerWall_4_2 around it, at -3 and -4 and at size+2 and size+3.
 			if (GameManager.level == 11 || GameManager.level == 12) 
 			{
 				boardHolder = new GameObject("Board").transform;
-				for (int x = -2; x < columns_4 + 2; x++) 
+				for (int x = -4; x < columns_4 + 4; x++) 
 				{
-					for (int y = -2; y < rows_4 + 2; y++) 
+					for (int y = -4; y < rows_4 + 4; y++) 
 					{
+						if (x > -3 && x < columns_4 + 2 && y > -3 && y < rows_4 + 2) continue;
 						GameObject toInstantiate = floor_4[Random.Range(0, floor_4.Length)];
-						if (x == -3 || x == columns_2 + 2 || y == -3 || y == rows_4 + 2)
+						if (x == -3 || x == columns_4 + 2 || y == -3 || y == rows_4 + 2)
 						{
 							toInstantiate = outerWall_4_2[Random.Range(0, outerWall_4_2.Length)];
 						}
-						if (x == -4 || x == columns_2 + 3 || y == -4 || y == rows_4 + 3)
+						if (x == -4 || x == columns_4 + 3 || y == -4 || y == rows_4 + 3)
 						{
 							toInstantiate = outerWall_4_2[Random.Range(0, outerWall_4_2.Length)];
 						}

@@ -58,6 +58,9 @@ public class DayTests : GameTest
 			Vector3 exit = Cell (Assert.Single (Tagged ("Exit")));
 			Assert.InRange (exit.x, 0, width - 1);
 			Assert.InRange (exit.y, 0, size - 1);
+			Vector3[] floors = Tagged ("Floor").Select (Cell).ToArray ();
+			Assert.True (floors.Length == floors.Distinct ().Count (), "two floors on a cell on day " + day);
+			Assert.Equal (day == 11 || day == 12, Tagged ("Outer").Select (Cell).Contains (new Vector3 (-4, -4, 0)));
 			HashSet<Vector3> cells = new HashSet<Vector3> ();
 			foreach (GameObject go in Engine.Objects.Where (g => g.activeInHierarchy && g.transform.parent == null))
 			{
