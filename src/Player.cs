@@ -252,6 +252,9 @@ namespace Completed
 					//Calculate the difference between the beginning and end of the touch on the y axis.
 					float y = touchEnd.y - touchOrigin.y;
 					
+					//Reset touchOrigin, so the next touch counts only if this script sees it begin.
+					touchOrigin.x = -1;
+					
 					if (swipe == 1)
 					{
 						// The larger axis wins. A tie, including a tap with no drag, falls to the

@@ -96,5 +96,13 @@ public class DayTests : GameTest
 		Run ("swipe 100 100 100 300");
 		Assert.Equal (new Vector3 (21, 21, 0), Cell (player));
 		Assert.Equal ("97", TextOf ("FoodText"));
+
+		// A touch that began on the enemies' turn is no swipe when it ends on the player's.
+		GameManager.instance.playersTurn = false;
+		Input.SetTouch (TouchPhase.Began, 100, 500);
+		Run ("wait 1");
+		Input.SetTouch (TouchPhase.Ended, 300, 500);
+		Run ("wait 1");
+		Assert.Equal (new Vector3 (21, 21, 0), Cell (player));
 	}
 }
