@@ -48,7 +48,7 @@ public class PlayerBihevior : Photon.MonoBehaviour
                     Closesr_Vector = item.transform.position;
                 }
             }
-            if (Closest)
+            if (Closest && Extensions.GetPhotonView(gameObject).isMine)
             {
                 Closest.GetComponent<PlayerBihevior>().Damage(5);
             }

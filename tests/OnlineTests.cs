@@ -96,9 +96,15 @@ public class OnlineTests : GameTest
 		Run ("load Lobby", "type RoomName Mine", "click Lobby OnCountChanged 1", "click Lobby CreateRoom", "join Bob", "join Carl", "click Start");
 		Place (Find ("Bob"), 4, -1);
 		Place (Find ("Carl"), 3, -1);
+		GameObject second = Place (Object.Instantiate (Find ("Shotgun")), 10, 10);
 		Place (Find ("Shotgun"), 0, -1);
 		Run ("click You Down");
 		Assert.Equal (95, Find ("Carl").GetComponent<PlayerBihevior> ().food);
+		Assert.Equal (100, Bob.food);
+
+		// Bob's copy here is not ours: its pick-up deals no damage on this client.
+		Place (second, 4, -1);
+		Run ("wait 0.1");
 		Assert.Equal (100, Bob.food);
 	}
 
