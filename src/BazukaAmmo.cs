@@ -66,6 +66,7 @@ public class BazukaAmmo : MonoBehaviour {
         {
             GetComponent<Rigidbody2D>().velocity = new Vector2(Static.speed * direction * (-1), GetComponent<Rigidbody2D>().velocity.y);
             transform.localScale = new Vector2(direction * (-1), 1);
+            direction = -direction;
         }
     }
 }
