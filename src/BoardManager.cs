@@ -277,7 +277,8 @@ namespace Completed
 		/// <summary>
 		/// Lays down floor and border tiles for the current level. The loops run two cells past the
 		/// board on every side: x from -2 to columns+1. The border ring sits at -1 and at
-		/// columns/rows; the outermost ring at -2 and size+1 gets floor tiles.
+		/// columns/rows; the outermost ring at -2 and size+1 gets floor tiles. Levels 11 and 12 add
+		/// two wall rings beyond that.
 		/// </summary>
 		void BoardSetup()
 		{
