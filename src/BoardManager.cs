@@ -445,8 +445,7 @@ namespace Completed
 				{
 					for (int y = -4; y < rows_4 + 4; y++) 
 					{
-						if (x > -3 && x < columns_4 + 2 && y > -3 && y < rows_4 + 2) continue;
-						GameObject toInstantiate = floor_4[Random.Range(0, floor_4.Length)];
+						GameObject toInstantiate = null;
 						if (x == -3 || x == columns_4 + 2 || y == -3 || y == rows_4 + 2)
 						{
 							toInstantiate = outerWall_4_2[Random.Range(0, outerWall_4_2.Length)];
@@ -455,6 +454,8 @@ namespace Completed
 						{
 							toInstantiate = outerWall_4_2[Random.Range(0, outerWall_4_2.Length)];
 						}
+						// Cells inside the rings belong to the board laid above.
+						if (toInstantiate == null) continue;
 
 						GameObject instance =
 							Instantiate(toInstantiate, new Vector3(x, y, 0f), Quaternion.identity) as GameObject;
