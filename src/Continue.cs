@@ -11,16 +11,11 @@ namespace Completed
 		public void Choose(string Change)
 		{
 
-			bool reset = true;
-			
 			// restarting makes the next OnLevelWasLoaded skip its day increment, so the saved day
 			// is kept.
-			GameManager.restarting = reset;
+			GameManager.restarting = true;
 			
-			if (reset == true) 
-			{
-				GameManager.level = PlayerPrefs.GetInt ("Days");
-			}
+			GameManager.level = PlayerPrefs.GetInt ("Days");
 			
 			Player.food  = PlayerPrefs.GetInt ("Food");
 			Player.wallDamage  = PlayerPrefs.GetInt ("Weapon");

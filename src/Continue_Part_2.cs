@@ -11,16 +11,11 @@ namespace Completed
 		public void Choose(string Change)
 		{
 
-			bool reset = true;
-			
 			// restarting makes the next OnLevelWasLoaded skip its day increment, so the saved day
 			// is kept.
-			GameManager.restarting = reset;
+			GameManager.restarting = true;
 			
-			if (reset == true) 
-			{
-				GameManager.level = PlayerPrefs.GetInt ("Days_2");
-			}
+			GameManager.level = PlayerPrefs.GetInt ("Days_2");
 			
 			Player.food  = PlayerPrefs.GetInt ("Food_2");
 			Player.wallDamage  = PlayerPrefs.GetInt ("Weapon_2");

@@ -22,7 +22,6 @@ namespace Completed
 			// Day 1 leaves GameManager.level as it is; only later saved days overwrite it.
 			if (day > 1) {
 
-				PlayerPrefs.GetInt ("Days", day);
 				GameManager.level = PlayerPrefs.GetInt ("Days");
 				
 			}

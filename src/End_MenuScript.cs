@@ -11,14 +11,9 @@ namespace Completed
 		/// </summary>
 		public void Choose(string Change)
 		{
-			bool reset = true;
+			GameManager.restarting = true;
 			
-			GameManager.restarting = reset;
-			
-			if (reset == true) 
-			{
-				GameManager.level = 18;
-			}
+			GameManager.level = 18;
 			
 			Application.LoadLevel(Change);
 		}
