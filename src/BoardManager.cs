@@ -310,8 +310,7 @@ namespace Completed
 							toInstantiate = outerWall_1_Vertical[Random.Range(0, outerWall_1_Vertical.Length)];
 							Quaternion rot = Quaternion.identity;
 							rot.eulerAngles = new Vector3(0, 180, 0);
-							GameObject instance =
-							Instantiate(toInstantiate, new Vector3(x, y, 0f), rot) as GameObject;
+							Instantiate(toInstantiate, new Vector3(x, y, 0f), rot);
 						}
 						else
 						{
@@ -352,8 +351,7 @@ namespace Completed
 							toInstantiate = outerWall_1_Vertical[Random.Range(0, outerWall_1_Vertical.Length)];
 							Quaternion rot = Quaternion.identity;
 							rot.eulerAngles = new Vector3(0, 180, 0);
-							GameObject instance =
-							Instantiate(toInstantiate, new Vector3(x, y, 0f), rot) as GameObject;
+							Instantiate(toInstantiate, new Vector3(x, y, 0f), rot);
 						}
 						else
 						{
@@ -1083,37 +1081,37 @@ namespace Completed
 				// to 8. They bypass the position pool, so they can overlap walls or food. d_max
 				// must not exceed def_1.Length. The positions are offset by this object's
 				// transform, unlike the other spawns.
-				GameObject instance1 = (GameObject) Instantiate(def_1[Random.Range(0, d_max)],
+				Instantiate(def_1[Random.Range(0, d_max)],
 					new Vector3(Random.Range(1, 9) , 10, 0f) + transform.position,
 					transform.rotation);
-				GameObject instance2 = (GameObject) Instantiate(def_1[Random.Range(0, d_max)],
+				Instantiate(def_1[Random.Range(0, d_max)],
 					new Vector3(Random.Range(1, 9) , 8, 0f) + transform.position,
 					transform.rotation);
-				GameObject instance3 = (GameObject) Instantiate(def_1[Random.Range(0, d_max)],
+				Instantiate(def_1[Random.Range(0, d_max)],
 					new Vector3(Random.Range(1, 9) , 6, 0f) + transform.position,
 					transform.rotation);
-				GameObject instance4 = (GameObject) Instantiate(def_1[Random.Range(0, d_max)],
+				Instantiate(def_1[Random.Range(0, d_max)],
 					new Vector3(Random.Range(1, 9) , 4, 0f) + transform.position,
 					transform.rotation);
-				GameObject instance5 = (GameObject) Instantiate(def_1[Random.Range(0, d_max)],
+				Instantiate(def_1[Random.Range(0, d_max)],
 					new Vector3(Random.Range(1, 9) , 2, 0f) + transform.position,
 					transform.rotation);
-				GameObject instance6 = (GameObject) Instantiate(def_1[Random.Range(0, d_max)],
+				Instantiate(def_1[Random.Range(0, d_max)],
 					new Vector3(Random.Range(1, 9) , 11, 0f) + transform.position,
 					transform.rotation);
-				GameObject instance7 = (GameObject) Instantiate(def_1[Random.Range(0, d_max)],
+				Instantiate(def_1[Random.Range(0, d_max)],
 					new Vector3(Random.Range(1, 9) , 9, 0f) + transform.position,
 					transform.rotation);
-				GameObject instance8 = (GameObject) Instantiate(def_1[Random.Range(0, d_max)],
+				Instantiate(def_1[Random.Range(0, d_max)],
 					new Vector3(Random.Range(1, 9) , 7, 0f) + transform.position,
 					transform.rotation);
-				GameObject instance9 = (GameObject) Instantiate(def_1[Random.Range(0, d_max)],
+				Instantiate(def_1[Random.Range(0, d_max)],
 					new Vector3(Random.Range(1, 9) , 5, 0f) + transform.position,
 					transform.rotation);
-				GameObject instance10 = (GameObject) Instantiate(def_1[Random.Range(0, d_max)],
+				Instantiate(def_1[Random.Range(0, d_max)],
 					new Vector3(Random.Range(1, 9) , 3, 0f) + transform.position,
 					transform.rotation);
-				GameObject instance11 = (GameObject) Instantiate(def_1[Random.Range(0, d_max)],
+				Instantiate(def_1[Random.Range(0, d_max)],
 					new Vector3(Random.Range(1, 9) , 1, 0f) + transform.position,
 					transform.rotation);
 

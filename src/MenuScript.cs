@@ -51,7 +51,7 @@ public class MenuScript : Photon.MonoBehaviour
         }
         foreach (RoomInfo game in PhotonNetwork.GetRoomList())
         {
-            var _button = Instantiate(ButtonObj) as GameObject;
+            var _button = Instantiate(ButtonObj);
             _button.transform.parent = content;
             _button.name = game.name;
             _button.transform.Find("Text").GetComponent<Text>().text = game.name;
@@ -99,10 +99,10 @@ public class MenuScript : Photon.MonoBehaviour
         }
         foreach (var player in PhotonNetwork.playerList)
         {
-            var name = Instantiate(NameObj) as GameObject;
-            name.transform.parent = content_Names;
-            name.name = player.name+player.ID;
-            name.GetComponent<Text>().text = player.name+((player.isMasterClient)?"Leader":"Player") + " ID:"+player.ID;
+            var _name = Instantiate(NameObj);
+            _name.transform.parent = content_Names;
+            _name.name = player.name+player.ID;
+            _name.GetComponent<Text>().text = player.name+((player.isMasterClient)?"Leader":"Player") + " ID:"+player.ID;
         }
     }
     public void ConnectButton(Button but)
