@@ -37,15 +37,15 @@ public class PlayerBihevior : Photon.MonoBehaviour
             animator.SetTrigger("Shotgun");
             SoundManager.instance.RandomizeSfx(WeaponSounds[0]);
             Destroy(other.gameObject);
-            GameObject[] enemyes = GameObject.FindGameObjectsWithTag("Enemy");
+            GameObject[] enemies = GameObject.FindGameObjectsWithTag("Enemy");
             GameObject Closest = null;
-            Vector3 Closesr_Vector = new Vector3(999,999,999);
-            foreach (GameObject item in enemyes)
+            Vector3 Closest_Vector = new Vector3(999,999,999);
+            foreach (GameObject item in enemies)
             {
-                if (Vector3.Distance(transform.position, item.transform.position) < Vector3.Distance(transform.position, Closesr_Vector))
+                if (Vector3.Distance(transform.position, item.transform.position) < Vector3.Distance(transform.position, Closest_Vector))
                 {
                     Closest = item;
-                    Closesr_Vector = item.transform.position;
+                    Closest_Vector = item.transform.position;
                 }
             }
             if (Closest && Extensions.GetPhotonView(gameObject).isMine)
@@ -66,9 +66,9 @@ public class PlayerBihevior : Photon.MonoBehaviour
             }
         }
         PhotonPlayer NextPlayer;
-        if (NextPlayersList.ToArray().Length != 0)
+        if (NextPlayersList.Count != 0)
         {
-            NextPlayer = NextPlayersList.ToArray()[0];
+            NextPlayer = NextPlayersList[0];
             foreach (PhotonPlayer item in NextPlayersList)
             {
                 if (NextPlayer.ID > item.ID) NextPlayer = item;
@@ -91,7 +91,7 @@ public class PlayerBihevior : Photon.MonoBehaviour
         food -= dmg;
         UpdateFood();
     }
-    bool CheckForObstecals(Vector2 vec)
+    bool CheckForObstacles(Vector2 vec)
     {
         RaycastHit2D Hit = Physics2D.Raycast(new Vector2(transform.position.x, transform.position.y), vec, 1f, layer);
         if (Hit.transform == null)
@@ -145,7 +145,7 @@ public class PlayerBihevior : Photon.MonoBehaviour
     public void Left()
     {
         if (!hod) return;
-        if (CheckForObstecals(Vector2.left))
+        if (CheckForObstacles(Vector2.left))
         {
             transform.position += new Vector3(-1f,0,0);
             food--;
@@ -157,7 +157,7 @@ public class PlayerBihevior : Photon.MonoBehaviour
     public void Right()
     {
         if (!hod) return;
-        if (CheckForObstecals(Vector2.right))
+        if (CheckForObstacles(Vector2.right))
         {
             transform.position += new Vector3(1f, 0, 0);
             food--;
@@ -169,7 +169,7 @@ public class PlayerBihevior : Photon.MonoBehaviour
     public void Up()
     {
         if (!hod) return;
-        if (CheckForObstecals(Vector2.up))
+        if (CheckForObstacles(Vector2.up))
         {
             animator.SetTrigger("playerUp");
             transform.position += new Vector3(0, 1f, 0);
@@ -182,7 +182,7 @@ public class PlayerBihevior : Photon.MonoBehaviour
     public void Down()
     {
         if (!hod) return;
-        if (CheckForObstecals(Vector2.down))
+        if (CheckForObstacles(Vector2.down))
         {
             animator.SetTrigger("playerDown");
             transform.position += new Vector3(0, -1f, 0);
@@ -193,7 +193,7 @@ public class PlayerBihevior : Photon.MonoBehaviour
     }
     #endregion
 
-    #region Netes
+    #region Network
     [PunRPC]
     void SendFoodToOthers(int _food, int _dps, string _owner)
     {
