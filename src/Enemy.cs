@@ -157,13 +157,13 @@ namespace Completed
 
 		public void teleportIt(){
 			
-			GameObject[] gos = GameObject.FindGameObjectsWithTag("Anomaly_Exit");
+			GameObject[] anomalyExits = GameObject.FindGameObjectsWithTag("Anomaly_Exit");
 			// Random.Range with ints excludes the upper bound, so any exit index is valid; with no
 			// exits the lookup throws.
-			int index = Random.Range(0,gos.Length);
+			int index = Random.Range(0,anomalyExits.Length);
 			
-			this.gameObject.transform.position = gos[index].transform.position;
-			this.gameObject.transform.rotation = gos[index].transform.rotation;
+			this.gameObject.transform.position = anomalyExits[index].transform.position;
+			this.gameObject.transform.rotation = anomalyExits[index].transform.rotation;
 			// Each teleport adds Static.Anomal_dps, capped at Static.max_a, e.g. 8 + 3 with a cap
 			// of 10 gives 10.
 			playerDamage += Static.Anomal_dps;

@@ -1144,12 +1144,12 @@ namespace Completed
 		{
 			// FindGameObjectsWithTag returns only active objects. At least one active Anomaly_Exit
 			// must exist, or indexing the empty array throws.
-			GameObject[] anomaons = GameObject.FindGameObjectsWithTag("Anomaly_Exit");
+			GameObject[] anomalyExits = GameObject.FindGameObjectsWithTag("Anomaly_Exit");
 			// The int overload of Random.Range excludes the max, so every exit index from 0 to
 			// Length-1 can be picked.
-			int randomhorizont = Random.Range(0, anomaons.Length);
-			gameObject.transform.position = anomaons[randomhorizont].transform.position;
-			gameObject.transform.rotation = anomaons[randomhorizont].transform.rotation;
+			int randomExit = Random.Range(0, anomalyExits.Length);
+			gameObject.transform.position = anomalyExits[randomExit].transform.position;
+			gameObject.transform.rotation = anomalyExits[randomExit].transform.rotation;
 			
 		}
 		
