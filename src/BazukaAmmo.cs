@@ -8,7 +8,7 @@ public class BazukaAmmo : MonoBehaviour {
     private Wall wallhp;
     private Animator animator;
     public AudioClip ExpSound;
-    public static int plus;
+    public static int savedDamage;
     private Text dpsText;
     private Text foodText;
 
@@ -23,10 +23,10 @@ public class BazukaAmmo : MonoBehaviour {
     {
         if (other.tag == "Enemy")
         {
-            plus = Player.wallDamage;
+            savedDamage = Player.wallDamage;
             wallhp = other.gameObject.GetComponent<Wall>();
             wallhp.DamageWall(Player.wallDamage + Static.bazuka_dps);
-            Player.wallDamage = plus;
+            Player.wallDamage = savedDamage;
             dpsText = GameObject.Find("DpsText").GetComponent<Text>();
             dpsText.text = "" + Player.wallDamage;
             animator = GetComponent<Animator>();
@@ -52,13 +52,13 @@ public class BazukaAmmo : MonoBehaviour {
         }
         if (other.tag == "Wall" || other.tag == "Dead")
         {
-            plus = Player.wallDamage;
+            savedDamage = Player.wallDamage;
             animator = GetComponent<Animator>();
             animator.SetTrigger("BazukaExp");
             SoundManager.instance.RandomizeSfx(ExpSound);
             Destroy(gameObject, 0.1f);
             other.gameObject.SetActive(false);
-            Player.wallDamage = plus;
+            Player.wallDamage = savedDamage;
             dpsText = GameObject.Find("DpsText").GetComponent<Text>();
             dpsText.text = "" + Player.wallDamage;
         }

@@ -23,7 +23,7 @@ namespace Completed
 		public AudioClip Roll_Sound;
 		public AudioClip Die_Sound;
 
-		public static int plus;
+		public static int savedDamage;
 
 		private Text dpsText;						//UI Text to display dps text.
 		
@@ -44,13 +44,13 @@ namespace Completed
 			// swap run twice for it.
 			if (other.tag == "Enemy" || other.tag == "Wall") 
 			{
-				// Player.wallDamage is saved in plus and written back after the hit, so the chair
-				// bonus never changes the stored weapon value.
-				plus = Player.wallDamage;
+				// Player.wallDamage is kept in savedDamage and written back after the hit, so the
+				// chair bonus never changes the stored weapon value.
+				savedDamage = Player.wallDamage;
 				wallhp = other.gameObject.GetComponent<Wall> ();
 				// Damage is the player's weapon value plus Static.chair_dps, e.g. 2 + 3 deals 5.
 				wallhp.DamageWall (Player.wallDamage + Static.chair_dps);
-				Player.wallDamage = plus;
+				Player.wallDamage = savedDamage;
 				dpsText = GameObject.Find ("DpsText").GetComponent <Text> ();
 				dpsText.text = "" + Player.wallDamage;
 				// Both velocity components are multiplied by zero, so the chair stops dead on

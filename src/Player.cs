@@ -52,7 +52,7 @@ namespace Completed
 		public GameObject hide_Bomb;
 		
 		public static int wallDamage = 1;
-		public static int plus;
+		public static int savedDamage;
 		
 		private GameObject swipe_hor;
 		private GameObject swipe_vert;
@@ -552,7 +552,7 @@ namespace Completed
 					
 					// wallDamage is saved and restored around the hit, so any change to it during
 					// DamageWall does not carry over. The bonus only adds to this one hit.
-					plus = wallDamage;
+					savedDamage = wallDamage;
 					wallhp = closest.GetComponent <Wall>();
 					
 					// Only the single nearest enemy is hit, for the player's damage plus the knife
@@ -560,7 +560,7 @@ namespace Completed
 					// happens.
 					wallhp.DamageWall(wallDamage+Static.knife);
 					
-					wallDamage = plus;
+					wallDamage = savedDamage;
 					dpsText.text = "" + wallDamage;
 					
 					SoundManager.instance.RandomizeSfx (knifeSound);
@@ -601,14 +601,14 @@ namespace Completed
 				if (closest)
 				{
 					
-					plus = wallDamage;
+					savedDamage = wallDamage;
 					wallhp = closest.GetComponent <Wall>();
 					
 					// Nearest enemy only, player damage plus the gun bonus, and wallDamage is
 					// restored after.
 					wallhp.DamageWall(wallDamage+Static.gun);
 					
-					wallDamage = plus;
+					wallDamage = savedDamage;
 					dpsText.text = "" + wallDamage;
 					
 					SoundManager.instance.RandomizeSfx (gunSound);
@@ -648,14 +648,14 @@ namespace Completed
 				if (closest)
 				{
 					
-					plus = wallDamage;
+					savedDamage = wallDamage;
 					wallhp = closest.GetComponent <Wall>();
 					
 					// Nearest enemy only, player damage plus the shotgun bonus, and wallDamage is
 					// restored after.
 					wallhp.DamageWall(wallDamage+Static.shotgun);
 					
-					wallDamage = plus;
+					wallDamage = savedDamage;
 					dpsText.text = "" + wallDamage;
 					
 					SoundManager.instance.RandomizeSfx (shotgunSound);
@@ -694,12 +694,12 @@ namespace Completed
 						// Unlike Knife/Gun/Shotgun, the hit happens inside the scan. Every enemy
 						// that becomes the new nearest so far is hit, so the first enemy in the
 						// array is always hit and others only if closer than all before them.
-						plus = wallDamage;
+						savedDamage = wallDamage;
 						wallhp = go.GetComponent <Wall>();
 						
 						wallhp.DamageWall(wallDamage+Static.rifle_mass);
 						
-						wallDamage = plus;
+						wallDamage = savedDamage;
 						dpsText.text = "" + wallDamage;
 						
 						SoundManager.instance.RandomizeSfx (rifleSound);
@@ -739,12 +739,12 @@ namespace Completed
 						
 						// Same scan-time hit as Rifle: each enemy that is a new nearest-so-far
 						// takes wallDamage + gatling_mass, so the set hit depends on array order.
-						plus = wallDamage;
+						savedDamage = wallDamage;
 						wallhp = go.GetComponent <Wall>();
 						
 						wallhp.DamageWall(wallDamage+Static.gatling_mass);
 						
-						wallDamage = plus;
+						wallDamage = savedDamage;
 						dpsText.text = "" + wallDamage;
 						
 						SoundManager.instance.RandomizeSfx (gatlingSound);
