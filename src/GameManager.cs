@@ -22,10 +22,10 @@ namespace Completed
 		private GameObject deathImage;
 		private Text deathText;	
 
-		private GameObject dayone;
+		private GameObject continueGameButton;
 		private GameObject dayonenew;
 
-		private GameObject gameone;
+		private GameObject continueGameButton_1;
 		
 		private GameObject don_panel;
 		private GameObject don_panel_19;
@@ -69,10 +69,10 @@ namespace Completed
 		private GameObject sound_18;
 		private GameObject sound_19;
 
-		private GameObject one;
-		private GameObject five;
-		private GameObject twen;
-		private GameObject hund;
+		private GameObject donation025;
+		private GameObject donation050;
+		private GameObject donation075;
+		private GameObject donation1;
 
 
 		private GameObject control_off;
@@ -156,9 +156,9 @@ namespace Completed
 			
 			
 			// Continuing is hidden on day 1, since there is nothing to resume.
-			gameone = GameObject.Find ("ContinuegameButton_1");
+			continueGameButton_1 = GameObject.Find ("ContinuegameButton_1");
 			if (level == 1) {
-				gameone.SetActive (false);
+				continueGameButton_1.SetActive (false);
 			}
 
 			wasd = GameObject.Find ("WASD");
@@ -167,32 +167,32 @@ namespace Completed
 
 			// GameObject.Find sees only active objects, so each panel must be found before it is
 			// hidden.
-			one = GameObject.Find ("Donation 025$");
-			one.SetActive (false);
-			five = GameObject.Find ("Donation 050$");
-			five.SetActive (false);
-			twen = GameObject.Find ("Donation 075$");
-			twen.SetActive (false);
-			hund = GameObject.Find ("Donation 1$");
-			hund.SetActive (false);
+			donation025 = GameObject.Find ("Donation 025$");
+			donation025.SetActive (false);
+			donation050 = GameObject.Find ("Donation 050$");
+			donation050.SetActive (false);
+			donation075 = GameObject.Find ("Donation 075$");
+			donation075.SetActive (false);
+			donation1 = GameObject.Find ("Donation 1$");
+			donation1.SetActive (false);
 			// Days 1 to 9 show the two smaller buttons, days 10 to 18 the two larger, and day 19
 			// none.
 			if (level == 1 || level == 2 || level == 3 || level == 4 || level == 5 || level == 6 || level == 7 || level == 8 || level == 9) {
-				one.SetActive (true);
-				five.SetActive (true);
+				donation025.SetActive (true);
+				donation050.SetActive (true);
 			}
 			if (level == 10 || level == 11 || level == 12 || level == 13 || level == 14 || level == 15 || level == 16 || level == 17 || level == 18) {
-				one.SetActive (false);
-				five.SetActive (false);
-				twen.SetActive (true);
-				hund.SetActive (true);
+				donation025.SetActive (false);
+				donation050.SetActive (false);
+				donation075.SetActive (true);
+				donation1.SetActive (true);
 			}
 			if (level == 19) {
 
-				one.SetActive (false);
-				five.SetActive (false);
-				twen.SetActive (false);
-				hund.SetActive (false);
+				donation025.SetActive (false);
+				donation050.SetActive (false);
+				donation075.SetActive (false);
+				donation1.SetActive (false);
 			}
 			
 			// Each info panel, sound object and story image is hidden first and then shown only on
@@ -462,12 +462,12 @@ namespace Completed
 
 			deathImage.SetActive(true);
 			
-			dayone = GameObject.Find ("ContinuegameButton");
+			continueGameButton = GameObject.Find ("ContinuegameButton");
 			
 			// On day 1 there is no saved day to continue from, so that button is hidden.
 			if(level == 1)
 			{
-				dayone.SetActive(false);
+				continueGameButton.SetActive(false);
 				
 			}
 			
