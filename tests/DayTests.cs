@@ -4,7 +4,7 @@ using Completed;
 using UnityEngine;
 using Xunit;
 
-// Jobs 1 and 2: a day starts from the Menu, and the player takes turns on its board.
+// A day starts from the Menu, and the player takes turns on its board.
 public class DayTests : GameTest
 {
 	static readonly string[] Panels = { "Info_1_3_Image", "Info_4_6_Image", "Info_7_9_Image", "Info_10_12_Image", "Info_13_15_Image", "Info_16_18_Image" };

@@ -3,7 +3,7 @@ using Completed;
 using UnityEngine;
 using Xunit;
 
-// Jobs 9 and 10: the things that move by themselves, and the screen helpers.
+// The things that move by themselves, and the screen helpers.
 public class MovingAndScreenTests : GameTest
 {
 	[Fact]

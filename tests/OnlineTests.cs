@@ -3,7 +3,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-// Jobs 11 and 12: the lobby on the in-process Photon stand-in, and the turn-based match.
+// The lobby on the in-process Photon stand-in, and the turn-based match.
 public class OnlineTests : GameTest
 {
 	static string[] Names ()

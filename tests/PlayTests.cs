@@ -3,8 +3,8 @@ using Completed;
 using UnityEngine;
 using Xunit;
 
-// Jobs 3 to 6: pick-ups, the enemies' turn, game over and the next day, played away from the
-// random board at (20, 20), where nothing else stands.
+// Pick-ups, the enemies' turn, game over and the next day, played away from the random board
+// at (20, 20), where nothing else stands.
 public class PlayTests : GameTest
 {
 	[Fact]

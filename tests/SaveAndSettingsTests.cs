@@ -2,7 +2,7 @@ using Completed;
 using UnityEngine;
 using Xunit;
 
-// Jobs 7 and 8: saved games that survive a restart, and the sound and control settings.
+// Saved games that survive a restart, and the sound and control settings.
 public class SaveAndSettingsTests : GameTest
 {
 	[Fact]
